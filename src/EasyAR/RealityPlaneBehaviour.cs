@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace EasyAR
+{
+    /// <summary>
+    /// Empty subclass; all behaviour comes from RealityPlaneBaseBehaviour.
+    /// </summary>
+    public class RealityPlaneBehaviour : RealityPlaneBaseBehaviour { }
+}
