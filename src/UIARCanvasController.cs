@@ -90,8 +90,7 @@ public class UIARCanvasController : MonoBehaviour
 
         // Set hidden
         GameObject[] hiddenObjList = GameObject.FindGameObjectsWithTag("HiddenOnCameraCapture");
-        // Cleared first so only objects hidden by this capture are shown again.
-        hiddenGameObjectList.Clear();
+        // Added to any still hidden by an earlier capture; the list is cleared once they are shown again.
         foreach (GameObject obj in hiddenObjList)
         {
             // Objects tagged HiddenOnCameraCapture are deactivated before the capture call.
@@ -119,6 +118,7 @@ public class UIARCanvasController : MonoBehaviour
             Debug.Log(obj);
             obj.SetActive(true);
         }
+        hiddenGameObjectList.Clear();
     }
 
     public void OnBackClick()

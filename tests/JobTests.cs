@@ -139,6 +139,10 @@ public class JobTests
         Assert.Null(GameObject.Find("btnBack"));
         Run("wait 0.1");
         Assert.NotNull(GameObject.Find("btnBack"));
+
+        // A second capture within the two seconds still brings them back.
+        Run("tap btnCapture", "wait 1", "send Canvas OnCameraCaptureClick", "wait 3");
+        Assert.NotNull(GameObject.Find("btnBack"));
     }
 
     [Fact]
