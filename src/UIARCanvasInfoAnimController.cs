@@ -18,12 +18,12 @@ public class UIARCanvasInfoAnimController : MonoBehaviour {
 	/// renaming one in the scene makes this throw.
 	/// </summary>
 	public void OnAnimCloseInfo() {
-		GameObject lblInfoScene = GameObject.Find ("imgInfo");
-		RawImage lblInfoSceneRawImage = lblInfoScene.GetComponent<RawImage> ();
+		GameObject imgInfo = GameObject.Find ("imgInfo");
+		RawImage imgInfoRawImage = imgInfo.GetComponent<RawImage> ();
 		// Alpha zero hides the image while it stays active.
-		lblInfoSceneRawImage.color = new Color (1f, 1f, 1f, 0f);
+		imgInfoRawImage.color = new Color (1f, 1f, 1f, 0f);
 		// Without this the invisible image would still catch taps meant for controls beneath it.
-		lblInfoSceneRawImage.raycastTarget = false;
+		imgInfoRawImage.raycastTarget = false;
 
 		GameObject btnInfoClose = GameObject.Find ("btnInfoClose");
 		Button btnInfoCloseButton = btnInfoClose.GetComponent<Button> ();
