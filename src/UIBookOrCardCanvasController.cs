@@ -22,20 +22,20 @@ public class UIBookOrCardCanvasController : MonoBehaviour {
 	/// Plays the click, then immediately loads the book AR scene.
 	/// </summary>
 	public void OnBookClick() {
-		AudioSource as1 = GetComponent<AudioSource> ();
-		as1.PlayOneShot (clickSnd);
+		AudioSource aud = GetComponent<AudioSource> ();
+		aud.PlayOneShot (clickSnd);
 		SceneManager.LoadScene ("ARSceneBook");
 	}
 
 	public void OnCardClick() {
-		AudioSource as1 = GetComponent<AudioSource> ();
-		as1.PlayOneShot (clickSnd);
+		AudioSource aud = GetComponent<AudioSource> ();
+		aud.PlayOneShot (clickSnd);
 		SceneManager.LoadScene ("ARSceneCard");
 	}
 
 	public void OnShoppingClick() {
-		AudioSource as1 = GetComponent<AudioSource> ();
-		as1.PlayOneShot (clickSnd);
+		AudioSource aud = GetComponent<AudioSource> ();
+		aud.PlayOneShot (clickSnd);
 		StartCoroutine(StartParentalGate());
 	}
 
